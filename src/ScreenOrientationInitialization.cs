@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ScreenOrientationInitialization : MonoBehaviour
+{
+	public void Awake()
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class SelfDestruct : MonoBehaviour
+{
+	public float timer;
+	
+	public void Update()
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class TimedSelfDestruct : MonoBehaviour
+{
+	public float timer = 3.0f;
+	
+	public void Update()
+	{
+	}
+}
