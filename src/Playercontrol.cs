@@ -1,6 +1,8 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Array = UnityScript.Lang.Array;
+using Random = UnityEngine.Random;
 
 [Serializable]
 public class Playercontrol : MonoBehaviour
@@ -516,6 +518,14 @@ public class Playercontrol : MonoBehaviour
 	
 	public void Awake()
 	{
+		myTransform = transform;
+		myAnimation = GetComponent<Animation>();
+		myRenderer = GetComponent<Renderer>();
+		oversizedGunIcon = UI.GetChild(0);
+		zombieObjects = zombiePen.Select(pen => Instantiate(zombiePrefab, pen.position, Quaternion.identity).gameObject).ToArray();
+		zombieScripts = zombieObjects.Select(z => z.GetComponent<ZombieScript>()).ToArray();
+		deleteAllZombies();
+		load();
 	}
 	
 	//GAME START//
@@ -525,6 +535,13 @@ public class Playercontrol : MonoBehaviour
 	//GAME START//
 	public void gameStart()
 	{
+		interpretDifficulty();
+		lives = startingLives;
+		switchSkin(menuScript.characterSelect);
+		if ((leftButtonGraphic.localPosition.x < redButtonGraphic.localPosition.x) != (controlScheme == 1)) (leftButtonGraphic.localPosition, rightButtonGraphic.localPosition, redButtonGraphic.localPosition, greenButtonGraphic.localPosition) = (redButtonGraphic.localPosition, greenButtonGraphic.localPosition, leftButtonGraphic.localPosition, rightButtonGraphic.localPosition);
+		if ((level = menuScript.startingLevel) == 0) generateTutorialLevel(); else generateLevel();
+		restartLevel();
+		gameActive = true;
 	}
 	
 	//GAME START//
@@ -535,98 +552,248 @@ public class Playercontrol : MonoBehaviour
 	
 	public void initializeWeapon()
 	{
+		myRenderer.material.mainTexture = (Texture2D)GetType().GetField(weaponNames[animset = weapon] + "Texture" + get(weaponNames[weapon] + "Tier")).GetValue(this);
+		autofire = weapon == 3 || weapon == 5;
+		laserRoot.gameObject.active = weapon == 5 && sustainedTier == 3;
+		oversizedGunIcon.GetComponent<Renderer>().material.mainTextureOffset = new Vector2(weapon * 0.1f, 0);
+		updateAnimationReferences();
+		ammoDisplay();
 	}
 	
 	public void Update()
 	{
+		annoyScreen();
+		if (gameActive && once(pressed(pauseText), ref pauseButton)) Time.timeScale = (paused = !paused) ? 0 : 1;
+		if (!gameActive || paused || exitSequence == 2) return;
+		rightButton = pressed(rightButtonGraphic);
+		leftButton = pressed(leftButtonGraphic);
+		fireButton = pressed(greenButtonGraphic);
+		meleeButton = pressed(redButtonGraphic);
+		weaponButton = pressed(oversizedGunIcon);
+		if (introSequence || exitSequence == 1) autoPilotScript();
+		if (rightButton != leftButton) myTransform.localScale = new Vector3(rightButton - leftButton, 1, 1);
+		myAnimation.CrossFade((rightButton == leftButton ? idleAnim : runAnim).name);
+		tempX = myTransform.position.x + (rightButton - leftButton) * runSpeed * Time.deltaTime;
+		myTransform.position = new Vector3(exitSequence == 0 ? Math.Clamp(tempX, levelStart.position.x, levelEnd.position.x) : tempX, myTransform.position.y, 0);
+		if ((fireCooldown -= Time.deltaTime) <= 0 & (autofire ? fireButton == 1 : once(fireButton, ref fireButtonReset))) fireBullet();
+		if (once(meleeButton, ref meleeButtonReset)) meleeStrikeDelay = 0.2f;
+		if (meleeing = meleeStrikeDelay > 0) myAnimation.Play(meleeAnim.name);
+		damage = (int)((40 * meleeTier + bonusMeleeDamage) * (meleeTier == 3 ? 1 + bonusChainsawDamage : 1));
+		if (meleeing && (meleeStrikeDelay -= Time.deltaTime) <= 0) chainsawingSomething = hitAhead(60, meleeTier == 3 ? 7 : 6) && meleeTier == 3;
+		if (once(weaponButton, ref weaponButtonReset)) weaponSwap(weapon % 5 + 1);
+		if (exitSequence == 0 && myTransform.position.x >= levelEnd.position.x) exitSequence = 1;
+		if (exitSequence == 1 && Vector3.Distance(myTransform.position, levelEnd.position) > Screen.width)
+		{
+			exitSequence = 2;
+			level++;
+			levelClearTextRenderer.enabled = true;
+			deleteAllZombies();
+			save();
+			mainMenuScores();
+			generateStore();
+			annoyScreenTimer = demoMode ? 5 : 0;
+			gameActive = !demoMode;
+		}
+		spawnZombies();
+		spawnZombies2();
+		updateZombieList();
+		tempMaterial = (int)((explosionTimer += Time.deltaTime) * explosionSpeed);
+		explosionRenderer.enabled = tempMaterial < 5;
+		whiteFlashRenderer.enabled = tempMaterial < 1;
+		explosionRenderer.material.mainTexture = new[]{explosionTexture1, explosionTexture2, explosionTexture3, explosionTexture4, explosionTexture5}[Math.Min(tempMaterial, 4)];
+		animateParticles();
+		cameraAnimation();
+		endlessSidewalk();
+		healthBar();
+		cashDisplay();
+		ammoDisplay();
 	}
 	
 	public void autoPilotScript()
 	{
+		leftButton = fireButton = meleeButton = weaponButton = doorButton = 0;
+		rightButton = 1;
+		autoPilot = (introSequence = introSequence && wiperScript.wipeType > 0) || exitSequence == 1;
 	}
 	
 	public void takeDamage(Int32 howMuchDamage)
 	{
+		if (godMode || indoors || health <= 0) return;
+		health -= (int)(howMuchDamage * damageIntake);
+		myAnimation.Play(pingAnim.name);
+		if (health > 0) return;
+		myRenderer.material.mainTexture = deadTexture;
+		playerDeathSound.Play();
+		deathScreen.gameObject.active = --lives < 1;
+		if (lives > 0) restartLevel(); else returnToMenu();
 	}
 	
 	public void returnToMenu()
 	{
+		save();
+		mainMenuScores();
+		deleteAllZombies();
+		AIScript.gameObject.active = gameActive = myListener.enabled = cameraCamera.gameObject.active = menuScript.loaded = false;
+		menuCamera.active = menuListener.enabled = true;
 	}
 	
 	public void restartLevel()
 	{
+		deleteAllZombies();
+		health = maxHealth;
+		myTransform.position = levelStart.position;
+		exitSequence = 0;
+		levelClearTextRenderer.enabled = false;
+		explosionTimer = 1;
+		wiper.localPosition = Vector3.zero;
+		wiperScript.wipeType = 2;
+		introSequence = true;
+		initializeWeapon();
 	}
 	
 	public void advanceNextZombie()
 	{
+		nextZombie = (nextZombie + 1) % zombieObjects.Length;
 	}
 	
 	public void spawnZombies()
 	{
+		if ((spawnCooldown -= Time.deltaTime) > 0) return;
+		spawnCooldown = Math.Max(0.2f, Random.Range(minSpawnDelay, maxSpawnDelay) - level * spawnRateIncreasePerLevel + Random.Range(-spawnRateRandomRange, spawnRateRandomRange));
+		spawnAt(cameraTransform.position.x + (Random.Range(0f, 1f) < rightLeftBias ? 1 : -1) * (Screen.width / 2 + 20));
 	}
 	
 	public void assignZombieValues(Int32 theZombie)
 	{
+		var z = zombieScripts[theZombie];
+		zombieTypeRoll = Random.Range(0, 100);
+		Int32 type = zombieTypeRoll < fastZombieTable[level] ? 1 : zombieTypeRoll >= 100 - slowZombieTable[level] ? 2 : 0;
+		z.moveSpeed = (minSpeed + level * speedIncreasePerLevel + Random.Range(0, speedRandomRange)) * new[]{1, 2, 0.5f}[type];
+		z.health = (int)((minHealth + level * healthIncreasePerLevel + Random.Range(0, healthRandomRange)) * (type == 2 ? 2 : 1));
+		z.cashValue = (int)(minValue + level * valueIncreasePerLevel + Random.Range(0, valueRandomRange));
+		z.attackPower = (int)(minAttack + level * attackIncreasePerLevel);
+		z.stunTimer = z.zapTimer = z.attackCooldown = 0;
+		z.normalTexture = new[]{zombieTextureNormal1, zombieTextureNormal2, zombieTextureFast1, zombieTextureFast2, zombieTextureSlow1, zombieTextureSlow2}[type * 2 + Random.Range(0, 2)];
+		z.textureInit();
 	}
 
 	public void spawnZombies2()
 	{
+		if ((spawnCooldown2 -= Time.deltaTime) > 0) return;
+		spawnCooldown2 = Random.Range(minSpawnDelay, maxSpawnDelay);
+		var z = Random.Range(0, 100) < undergroundZombies ? spawnAt(myTransform.position.x + Random.Range(minimumUndergroundDistance, Screen.width / 2) * (Random.Range(0, 2) * 2 - 1)) : null;
+		if (z == null) return;
+		z.underground = true;
+		z.stunTimer = 1.5f;
+		dirtList[whichDirt].position = z.transform.position;
+		dirtAnimList[whichDirt].Play("dirt");
+		whichDirt = (whichDirt + 1) % dirtList.Length;
+		emergeSound.Play();
 	}
 	
 	public void fireBullet()
 	{
+		Int32 tier = get(weaponNames[weapon] + "Tier");
+		tempAmmo = get(weaponNames[weapon] + "Ammo");
+		fireCooldown = weapon == 3 ? automaticROF[tier - 1] : new[]{0, 0.3f, 0.7f, 0, 1, 0.1f}[weapon];
+		(weapon > 1 && tempAmmo <= 0 ? dryFireSound : new[]{null, handgun1Sound, shotgun1Sound, automatic1Sound, handgun2aSound, flamerBurstSound}[weapon]).Play();
+		if (weapon > 1 && tempAmmo-- <= 0) return;
+		if (weapon > 1) set(weaponNames[weapon] + "Ammo", tempAmmo);
+		damage = (int)(new[]{null, pistolDamage, shotgunDamage, automaticDamage, explosiveDamage, sustainedDamage}[weapon][tier - 1] * (1 + (weapon < 4 ? bonusBulletDamage : weapon == 4 ? bonusExplosiveDamage : bonusSustainedDamage)) * (Random.Range(0, 100) < critMod ? 2 : 1));
+		closestZombie = zombiesAhead(weapon == 4 ? 300 : Screen.width / 2).FirstOrDefault();
+		if (weapon == 2) hitAhead(120, 2);
+		else if (weapon == 5) hitAhead(sustainedRange[tier - 1], tier == 3 ? 5 : 4);
+		else if (weapon == 4) generateExplosion(closestZombie?.transform.position ?? myTransform.position + new Vector3(300 * myTransform.localScale.x, 0, 0), 80);
+		else closestZombie?.GetComponent<ZombieScript>().dealDamage(damage, 1);
+		myAnimation.Play(fireAnim.name);
+		if (weapon < 4) gore(shellReference.position, -myTransform.localScale.x, weapon == 2 ? 1 : 0);
 	}
 	
 	public void animateParticles()
 	{
+		for (int i = shells.length - 1; i >= 0; i--)
+		{
+			tempParticleTransform = (Transform)shells[i];
+			shellsY[i] = (float)shellsY[i] - 600 * Time.deltaTime;
+			tempParticleTransform.position += new Vector3((float)shellsX[i], (float)shellsY[i], 0) * Time.deltaTime;
+			tempParticleTransform.eulerAngles += new Vector3(0, 0, (float)shellsSpin[i] * Time.deltaTime);
+			if (tempParticleTransform.position.y <= 0) foreach (var list in new[]{shells, shellsX, shellsY, shellsSpin, shellsMaterial}) list.RemoveAt(i);
+		}
 	}
 	
 	public void cameraAnimation()
 	{
+		cameraTransform.position = new Vector3(myTransform.position.x, cameraTransform.position.y, 0);
 	}
 	
 	public void endlessSidewalk()
 	{
+		foreach (var sidewalk in new[]{sidewalk1, sidewalk2}) if (Math.Abs(tempX = sidewalk.position.x - cameraTransform.position.x) > Screen.width) sidewalk.position -= new Vector3(Math.Sign(tempX) * 2 * Screen.width, 0, 0);
 	}
 	
 	public void zombieHeadshot(Vector3 whatPosition, float whatDirection)
 	{
+		gore(whatPosition, whatDirection, 2, 3, 10);
+		splatSound.Play();
 	}
 	
 	public void meleeSplat(Vector3 whatPosition, float whatDirection)
 	{
+		gore(whatPosition, whatDirection, 2, 7);
+		splatSound.Play();
 	}
 	
 	public void goreBomb(Vector3 whatPosition, float whatDirection)
 	{
+		gore(whatPosition, whatDirection, 2, 5, 7, 8, 9);
+		deathOrganSound.Play();
 	}
 	
 	public void zombieGutshot(Vector3 whatPosition, float whatDirection)
 	{
+		gore(whatPosition, whatDirection, 2, 4, 6);
+		splatSound.Play();
 	}
 	
 	public void chainsawDeath(Vector3 whatPosition, float whatDirection)
 	{
+		gore(whatPosition, whatDirection, 2, 7, 9);
+		decapSound.Play();
 	}
 	
 	public void healthBar()
 	{
+		healthBarFlash = health != lastDisplayedHealth ? 0.5f : healthBarFlash - Time.deltaTime;
+		lastDisplayedHealth = health;
+		healthBar1.localScale = new Vector3(Math.Max(0, health) / (float)maxHealth, 1, 1);
+		healthBar2.gameObject.active = healthBarFlash > 0;
+		livesRenderer.material.mainTextureOffset = new Vector2(lives * 0.1f, 0);
 	}
 	
 	public void cashDisplay()
 	{
+		if (cashDisplayed < cash) moneySound.Play();
+		cashDisplayed = Math.Min(cash, cashDisplayed + Math.Max(1, (cash - cashDisplayed) / 10));
+		showDigits(cashDisplayed, lastUsedDigits, Enumerable.Range(0, 6).Select(dollarSign.GetChild).ToArray());
 	}
 	
 	public void ammoDisplay()
 	{
+		ammoDisplayed = get(weaponNames[weapon] + "Ammo");
+		oversizedGunIcon.GetComponent<Renderer>().material.color = new Color(1, 1, 1, (weaponGreyOut = weapon > 1 && ammoDisplayed == 0) ? 0.5f : 1);
+		showDigits(ammoDisplayed, lastUsedAmmoDigits, ammoText1, ammoText2, ammoText3, ammoText4, ammoText5);
 	}
 	
 	public void weaponSwap(Int32 requestedWeapon)
 	{
+		for (int i = 0; i < 5; i++) if (get(weaponNames[weapon = (requestedWeapon + i - 1) % 5 + 1] + "Tier") > 0 && (weapon == 1 || get(weaponNames[weapon] + "Ammo") > 0)) break;
+		weaponSwapSound.Play();
+		initializeWeapon();
 	}
 	
 	public void updateZombieList()
 	{
+		zombieList = zombieObjects.Where(z => z.active && z.GetComponent<ZombieScript>().health > 0).ToArray();
 	}
 	
 	public void lootHouse(HouseScript theHouse)
@@ -655,10 +822,12 @@ public class Playercontrol : MonoBehaviour
 	
 	public void save()
 	{
+		foreach (var f in saved) PlayerPrefs.SetInt(f, get(f));
 	}
 	
 	public void load()
 	{
+		foreach (var f in saved) set(f, PlayerPrefs.GetInt(f, get(f)));
 	}
 
 	public void buyStuff(Transform icon)
@@ -667,26 +836,62 @@ public class Playercontrol : MonoBehaviour
 
 	public void generateExplosion(Vector3 temp, float tempDistance)
 	{
+		explosion.position = whiteFlash.position = temp;
+		explosionTimer = 0;
+		explosionSound.Play();
+		foreach (var z in zombieList) if (Vector3.Distance(z.transform.position, temp) < tempDistance) z.GetComponent<ZombieScript>().dealDamage(damage, 3);
 	}
 	
 	public void mainMenuScores()
 	{
+		PlayerPrefs.SetInt("highestLevel", Math.Max(level, PlayerPrefs.GetInt("highestLevel")));
+		PlayerPrefs.SetInt("kills", PlayerPrefs.GetInt("kills") + zombiesKilled);
+		zombiesKilled = 0;
 	}
 
 	public void deleteAllZombies()
 	{
+		for (int i = 0; i < zombieObjects.Length; i++) zombieObjects[i].transform.position = zombiePen[i].position;
+		foreach (var z in zombieObjects) z.active = false;
+		zombieList = new GameObject[0];
 	}
 
 	public void interpretDifficulty()
 	{
+		difficulty = PlayerPrefs.GetInt("difficulty");
+		startingLives = PlayerPrefs.GetInt("lives");
+		minSpawnDelay = 2 - difficulty * 0.5f;
+		maxSpawnDelay = 5 - difficulty;
+		minHealth = 60 + difficulty * 45;
+		minAttack = 5 + difficulty * 5;
 	}
 	
 	public void updateAnimationReferences()
 	{
+		idleAnim = myAnimation["idle" + animset];
+		runAnim = myAnimation["run" + animset];
+		fireAnim = myAnimation["fire" + animset];
+		runningfireAnim = myAnimation["runningfire" + animset];
+		pingAnim = myAnimation["ping" + animset];
+		enterAnim = myAnimation["enter" + animset];
+		meleeAnim = myAnimation["melee" + meleeTier];
 	}
 	
 	public void switchSkin(Int32 whichSkin)
 	{
+		var skin = new[]{hickSkin, ninjaSkin, clownSkin, goreSkin, copSkin, docSkin, workerSkin}[playerSkin = whichSkin];
+		var textures = GetType().GetFields().SkipWhile(f => f.Name != "playerMeleeTexture").Take(skin.Length).ToArray();
+		for (int i = 0; i < skin.Length; i++) textures[i].SetValue(this, skin[i]);
+		bandana.enabled = whichSkin == 1;
+		clownHair.enabled = whichSkin == 2;
+		goredana.enabled = whichSkin == 3;
+		bonusBulletDamage = whichSkin == 0 ? 0.25f : 0;
+		bonusMeleeDamage = critMod = whichSkin == 1 ? 20 : 0;
+		bonusCash = whichSkin == 2 ? 0.5f : 0;
+		bonusChainsawDamage = whichSkin == 3 ? 1 : 0;
+		bonusAmmoChance = whichSkin == 4 ? 50 : 0;
+		damageIntake = whichSkin == 5 ? 0.5f : 1;
+		bonusExplosiveDamage = bonusSustainedDamage = whichSkin == 6 ? 0.5f : 0;
 	}
 	
 	public void animateCar()
@@ -699,5 +904,62 @@ public class Playercontrol : MonoBehaviour
 	
 	public void annoyScreen()
 	{
+		annoyScreenRenderer.enabled = annoyScreenTimer > 0;
+		if (annoyScreenTimer > 0 && (annoyScreenTimer -= Time.deltaTime) <= 0) returnToMenu();
+	}
+
+	private static String[] weaponNames = {"melee", "pistol", "shotgun", "automatic", "explosive", "sustained"};
+	private static String[] saved = new[]{"level", "cash", "meleeTier"}.Concat(weaponNames.Skip(1).SelectMany(w => new[]{w + "Tier", w + "Ammo"})).ToArray();
+	
+	private Int32 get(String field) => (Int32)GetType().GetField(field).GetValue(this);
+	private void set(String field, Int32 value) => GetType().GetField(field).SetValue(this, value);
+	
+	private Int32 pressed(Transform button) => Enumerable.Range(0, Input.touchCount).Any(i => Vector3.Distance(Camera.main.WorldToScreenPoint(button.position), Input.GetTouch(i).position) < 6) ? 1 : 0;
+	
+	private bool once(Int32 button, ref Int32 reset) => reset < (reset = button);
+	
+	private GameObject[] zombiesAhead(float reach) => zombieList.Where(z => Math.Abs(z.transform.position.x - myTransform.position.x - reach / 2 * myTransform.localScale.x) <= reach / 2).OrderBy(z => Math.Abs(z.transform.position.x - myTransform.position.x)).ToArray();
+	
+	private bool hitAhead(float reach, Int32 type)
+	{
+		foreach (var z in zombiesAhead(reach)) z.GetComponent<ZombieScript>().dealDamage(damage, type);
+		return zombiesAhead(reach).Length > 0;
+	}
+	
+	private void gore(Vector3 from, float direction, params Int32[] kinds)
+	{
+		foreach (var kind in kinds)
+		{
+			String counter = "which" + "Shell Shotty Blood Brain Spleen MeatPile Puddle Limb Bonepile Organ Eyeball".Split(' ')[kind];
+			set(counter, (get(counter) + 1) % shellCasingDepot.GetChild(kind).childCount);
+			shells.Add(tempParticleTransform = shellCasingDepot.GetChild(kind).GetChild(get(counter)));
+			tempParticleTransform.position = from + new Vector3(0, 30, 0);
+			shellsX.Add(direction * Random.Range(20f, 150f));
+			shellsY.Add(Random.Range(100f, 300f));
+			shellsSpin.Add(Random.Range(-720f, 720f));
+			shellsMaterial.Add(kind);
+		}
+	}
+	
+	private void showDigits(Int32 value, Array lastUsed, params Transform[] slots)
+	{
+		for (int i = 0; i < slots.Length; i++)
+		{
+			Int32 digit = value / (int)Math.Pow(10, slots.Length - 1 - i) % 10;
+			if ((Int32)lastUsed[i] != digit) slots[i].GetComponent<Renderer>().material.mainTextureOffset = new Vector2(digit * 0.1f, 0);
+			lastUsed[i] = digit;
+		}
+	}
+	
+	private ZombieScript spawnAt(float x)
+	{
+		for (int i = 0; i < zombieObjects.Length && zombieObjects[nextZombie].active; i++) advanceNextZombie();
+		if (zombieObjects[nextZombie].active) return null;
+		assignZombieValues(nextZombie);
+		zombieObjects[nextZombie].transform.position = new Vector3(x, 0, 0);
+		zombieObjects[nextZombie].active = true;
+		zombieBrainScript = zombieScripts[nextZombie];
+		advanceNextZombie();
+		return zombieBrainScript;
 	}
 }

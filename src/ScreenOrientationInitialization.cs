@@ -6,5 +6,6 @@ public class ScreenOrientationInitialization : MonoBehaviour
 {
 	public void Awake()
 	{
+		Screen.orientation = ScreenOrientation.LandscapeLeft;
 	}
 }

@@ -8,5 +8,6 @@ public class SelfDestruct : MonoBehaviour
 	
 	public void Update()
 	{
+		if ((timer -= Time.deltaTime) <= 0) Destroy(gameObject);
 	}
 }

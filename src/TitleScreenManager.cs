@@ -101,37 +101,116 @@ public class TitleScreenManager : MonoBehaviour
 	
 	public void Awake()
 	{
+		initializeSave();
+		checkVersion();
+		if (PlayerPrefs.GetInt("sound") == 1) soundOn(); else soundOff();
+		showOptions();
+		playMusic();
+		titleAnimation.Play("title");
+		levelSelect.gameObject.active = CSBar.gameObject.active = appButtons.gameObject.active = loadingText.gameObject.active = otherCameraObject.active = playerListener.enabled = false;
+		myListener.enabled = true;
 	}
 	
 	public void Update()
 	{
+		foreach (var light in new[]{buttonLightA, buttonLightB, buttonLightC, buttonLightD, optionLightA, optionLightB, optionLightC, optionLightD}) light.active = Time.time % 0.2f < 0.1f;
+		moreGamesLight.enabled = (annoyingFlash += Time.deltaTime) % 1 < 0.5f;
+		if (timer > 0 && (timer -= Time.deltaTime) <= 0) playMusic();
+		if (timer <= 0) menuAnimation.Play("menu");
+		if (Input.touchCount == 0 || fingerStillDown) fingerStillDown = Input.touchCount > 0;
+		else
+		{
+			fingerStillDown = true;
+			clickSound.Play();
+			bool choosing = levelSelect.gameObject.active;
+			if (touched(GObutton) && choosing)
+			{
+				fader.reboot();
+				loadingText.gameObject.active = loaded = true;
+				playerScript.gameStart();
+				myListener.enabled = gameObject.active = fingerStillDown = false;
+				playerListener.enabled = otherCameraObject.active = true;
+			}
+			else if (touched(GObutton)) levelSelect.gameObject.active = CSBar.gameObject.active = true;
+			else if (choosing && touched(arrowLeft)) leftArrowFunction();
+			else if (choosing && touched(arrowRight)) rightArrowFunction();
+			else if (touched(backButton)) levelSelect.gameObject.active = CSBar.gameObject.active = appButtons.gameObject.active = false;
+			else if (touched(soundLight)) if (AudioListener.volume > 0) soundOff(); else soundOn();
+			else if (touched(musicLight))
+			{
+				PlayerPrefs.SetInt("music", musicLight.enabled ? 0 : 1);
+				playMusic();
+			}
+			else if (touched(difficultyDisplay)) PlayerPrefs.SetInt("difficulty", (PlayerPrefs.GetInt("difficulty") + 1) % 3);
+			else if (touched(livesDisplay)) PlayerPrefs.SetInt("lives", (PlayerPrefs.GetInt("lives") + 2) % 6);
+			else if (touched(controlsDisplay)) PlayerPrefs.SetInt("controls", 3 - PlayerPrefs.GetInt("controls"));
+			else if (appButtons.gameObject.active && touched(miniGoreButton)) Application.OpenURL("market://search?q=Mini+Gore");
+			else if (touched(moreGamesLight)) appButtons.gameObject.active = true;
+			else for (int i = 0; i < CSTransforms.Length; i++) if (choosing && touched(CSTransforms[i])) characterSelect = i;
+			namePlate.text = "Hick Ninja Clown Gore Cop Doc Worker".Split(' ')[characterSelect];
+			description.text = "Guns+,Melee+ crits,Cash+,Chainsaw+,Ammo+,Tough,Blasts+".Split(',')[characterSelect];
+			for (int i = 0; i < CSRenderers.Length; i++) CSRenderers[i].material.color = new Color(1, 1, 1, i == characterSelect ? 1 : 0.5f);
+			LSTitle.text = startingLevel == 0 ? "Tutorial" : "Level " + startingLevel;
+			for (int i = 0; i < 3; i++) levelSelectDisplay[i].GetComponent<Renderer>().material.mainTextureOffset = new Vector2(startingLevel / (int)Math.Pow(10, 2 - i) % 10 * 0.1f, 0);
+			showOptions();
+		}
 	}
 	
 	public void initializeSave()
 	{
+		if (!PlayerPrefs.HasKey("version")) foreach (var pref in new[]{("difficulty", 1), ("lives", 3), ("sound", 1), ("version", 1)}) PlayerPrefs.SetInt(pref.Item1, pref.Item2);
 	}
 	
 	public void checkVersion()
 	{
+		if (PlayerPrefs.GetInt("version") < 2) foreach (var pref in new[]{("controls", 1), ("music", 1), ("version", 2)}) PlayerPrefs.SetInt(pref.Item1, pref.Item2);
 	}
 	
 	public void updateControls()
 	{
+		playerScript.controlScheme = PlayerPrefs.GetInt("controls");
+		controlsDisplay.material.mainTexture = playerScript.controlScheme == 1 ? controls1Texture : controls2Texture;
+		if ((rightArrow.localPosition.x < redButton.localPosition.x) != (playerScript.controlScheme == 1)) (rightArrow.localPosition, rightArrow2.localPosition, redButton.localPosition, greenButton.localPosition) = (redButton.localPosition, greenButton.localPosition, rightArrow.localPosition, rightArrow2.localPosition);
 	}
 	
 	public void soundOn()
 	{
+		AudioListener.volume = 1;
+		soundLight.enabled = true;
+		PlayerPrefs.SetInt("sound", 1);
 	}
 	
 	public void soundOff()
 	{
+		AudioListener.volume = 0;
+		soundLight.enabled = false;
+		PlayerPrefs.SetInt("sound", 0);
 	}
 	
 	public void rightArrowFunction()
 	{
+		startingLevel = Math.Min(startingLevel + 1, PlayerPrefs.GetInt("highestLevel"));
 	}
 	
 	public void leftArrowFunction()
 	{
+		startingLevel = Math.Max(startingLevel - 1, 0);
+	}
+
+	private bool touched(Component c) => Vector3.Distance(Camera.main.WorldToScreenPoint(c.transform.position), Input.GetTouch(0).position) < 6;
+	
+	private void showOptions()
+	{
+		difficultyDisplay.material.mainTexture = new[]{easyTexture, normalTexture, hardTexture}[PlayerPrefs.GetInt("difficulty")];
+		livesDisplay.material.mainTexture = new[]{lives1Texture, lives3Texture, lives5Texture}[PlayerPrefs.GetInt("lives") / 2];
+		updateControls();
+	}
+	
+	private void playMusic()
+	{
+		musicLight.enabled = PlayerPrefs.GetInt("music") == 1;
+		introTheme.Stop();
+		music.Stop();
+		if (musicLight.enabled) (timer > 0 ? introTheme : music).Play();
 	}
 }

@@ -6,5 +6,6 @@ public class TutorialBalloon : MonoBehaviour
 {
 	public void Update()
 	{
+		transform.localPosition += new Vector3(0, (float)Math.Sin(Time.time * 4) * 0.5f, 0);
 	}
 }
