@@ -1,4 +1,4 @@
-// The host example: builds the scene that Unity would load (blank art and sounds), then runs the typed commands.
+// Host example: builds the scene that Unity would load (blank art and sounds), then runs typed commands.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -72,10 +72,10 @@ public static class Program
 		menu.levelSelectDisplay = new Transform[3];
 		menu.CSRenderers = new Renderer[7];
 		menu.CSTransforms = new Transform[7];
-		JsonConvert.PopulateObject("{runSpeed:90, maxHealth:100, pistolTier:1, meleeTier:1, weapon:1, pistolDamage:[25,40,60], shotgunDamage:[30,45,70], automaticDamage:[20,30,45], explosiveDamage:[100,150,250], sustainedDamage:[8,12,20], sustainedRange:[80,110,150], automaticROF:[0.15,0.1,0.06], rightLeftBias:0.7, undergroundZombies:20, minimumUndergroundDistance:60, minSpeed:20, minValue:5, explosionSpeed:15}", p);
-		JsonConvert.PopulateObject("{attackDelay:1, despawnRange:700}", p.zombiePrefab.GetComponent<ZombieScript>());
+		JsonConvert.PopulateObject("{runSpeed:90,maxHealth:100,pistolTier:1,meleeTier:1,weapon:1,pistolDamage:[25,40,60],shotgunDamage:[30,45,70],automaticDamage:[20,30,45],explosiveDamage:[100,150,250],sustainedDamage:[8,12,20],sustainedRange:[80,110,150],automaticROF:[0.15,0.1,0.06],rightLeftBias:0.7,undergroundZombies:20,minimumUndergroundDistance:60,minSpeed:20,minValue:5,explosionSpeed:15}", p);
+		JsonConvert.PopulateObject("{attackDelay:1,despawnRange:700}", p.zombiePrefab.GetComponent<ZombieScript>());
 		JsonConvert.PopulateObject("{timer:2}", menu);
-		JsonConvert.PopulateObject("{timer:1, fadeType:'in'}", menu.fader);
+		JsonConvert.PopulateObject("{timer:1,fadeType:'in'}", menu.fader);
 		foreach (var s in UnityEngine.Object.all.ToArray().SelectMany(g => g.components.OfType<MonoBehaviour>()))
 			foreach (var f in s.GetType().GetFields())
 				if (f.GetValue(s) is System.Array a) for (int i = 0; i < a.Length; i++) a.SetValue(a.GetValue(i) ?? Blank(a.GetType().GetElementType(), f.Name + i, s == menu ? menu.transform : cam), i);
@@ -100,7 +100,7 @@ public static class Program
 	public static string Run(string line)
 	{
 		var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		if (words.Length == 0 || !int.TryParse(words[0], out var frames)) return "type: N name name ... (N frames touching the objects of those field names)";
+		if (words.Length == 0 || !int.TryParse(words[0], out var frames)) return "type N name name ...";
 		var targets = words.Skip(1).Select(Find).ToArray();
 		if (targets.Contains(null)) return "no such object: " + string.Join(" ", words.Skip(1).Where(w => Find(w) == null));
 		for (int i = 0; i < frames + Math.Sign(targets.Length); i++)

@@ -645,7 +645,7 @@ public class Playercontrol : MonoBehaviour
 		exitSequence = 0;
 		levelClearTextRenderer.enabled = false;
 		explosionTimer = 1;
-		wiper.localPosition = Vector3.zero;
+		wiper.localPosition = new Vector3(0, 0, 0);
 		wiperScript.wipeType = 2;
 		introSequence = true;
 		initializeWeapon();

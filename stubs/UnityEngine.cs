@@ -84,7 +84,6 @@ public struct Vector3
 {
 	public float x, y;
 	public Vector3(float x, float y, float z = 0) { this.x = x; this.y = y; }
-	public static Vector3 zero => new();
 	public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y);
 	public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1;
 	public static Vector3 operator *(Vector3 a, float f) => new(a.x * f, a.y * f);
@@ -131,7 +130,7 @@ public static class PlayerPrefs
 	public static int GetInt(string key, int otherwise = 0) => read().GetValueOrDefault(key, otherwise);
 	public static void SetInt(string key, int value) { var d = read(); d[key] = value; File.WriteAllLines("playerprefs.txt", d.Select(p => p.Key + "=" + p.Value)); }
 }
-public enum ScreenOrientation { Portrait, LandscapeLeft }
+public enum ScreenOrientation { LandscapeLeft }
 public static class Screen { public static int width = 480, height = 320; public static ScreenOrientation orientation; }
 public static class Application { public static void OpenURL(string url) => Console.WriteLine("open " + url); }
 }

@@ -92,6 +92,9 @@ public class GameTests
 		Assert.True(z.transform.position.x - p.transform.position.x > Screen.width / 2);
 		z.transform.position = p.transform.position + new Vector3(30, 0);
 		Assert.Contains("health 90", Run("30"));
+		p.AIScript.gameObject.active = true;
+		p.AIScript.transform.position = z.transform.position + new Vector3(10, 0);
+		Assert.EndsWith("survivor 90", Run("30"));
 		z.cashValue = 10;
 		z.dealDamage(1000, 1);
 		z.dealDamage(1000, 1);
