@@ -922,8 +922,9 @@ public class Playercontrol : MonoBehaviour
 	
 	private bool hitAhead(float reach, Int32 type)
 	{
-		foreach (var z in zombiesAhead(reach)) z.GetComponent<ZombieScript>().dealDamage(damage, type);
-		return zombiesAhead(reach).Length > 0;
+		var victims = zombiesAhead(reach);
+		foreach (var z in victims) z.GetComponent<ZombieScript>().dealDamage(damage, type);
+		return victims.Length > 0;
 	}
 	
 	private void gore(Vector3 from, float direction, params Int32[] kinds)

@@ -101,6 +101,7 @@ public class ZombieScript : MonoBehaviour
 		{
 			gameObject.active = false;
 			myTransform.position = playerScript.zombiePen[Array.IndexOf(playerScript.zombieScripts, myScript)].position;
+			return;
 		}
 		if (health <= 0 || (stunTimer -= Time.deltaTime) > 0 || (zapTimer -= Time.deltaTime) > 0)
 		{

@@ -104,7 +104,6 @@ public class Animation : Behaviour
 	public AnimationState this[string n] => new() { name = n };
 	public void Play(string n) => playing = n;
 	public void CrossFade(string n) => playing = n;
-	public bool IsPlaying(string n) => playing == n;
 }
 public class AudioSource : Behaviour { public bool isPlaying; public void Play() => isPlaying = true; public void Stop() => isPlaying = false; }
 public class AudioListener : Behaviour { public static float volume = 1; }
