@@ -1,7 +1,6 @@
 // Host example: builds the scene that Unity would load (blank art and sounds), then runs typed commands.
 using System;
 using System.Linq;
-using System.Reflection;
 using Newtonsoft.Json;
 using UnityEngine;
 
@@ -29,7 +28,7 @@ public static class Program
 
 	static object Blank(Type t, string name, Transform parent)
 	{
-		if (t == typeof(Texture2D)) return new Texture2D { name = name };
+		if (t == typeof(Texture2D)) return new Texture2D();
 		if (t != typeof(GameObject) && (!typeof(Component).IsAssignableFrom(t) || typeof(MonoBehaviour).IsAssignableFrom(t))) return null;
 		var g = Make(name, parent, spot % 38 * 12 - 225, spot++ / 38 * 12 - 150, typeof(Renderer)).gameObject;
 		return t == typeof(GameObject) ? g : g.components.FirstOrDefault(t.IsInstanceOfType) ?? g.AddComponent(t);
@@ -48,7 +47,6 @@ public static class Program
 		menu.myListener = p.menuListener = menu.GetComponent<AudioListener>();
 		menu.playerListener = p.myListener = cam.GetComponent<AudioListener>();
 		menu.fader = Make("Fader", cam, 0, 0, typeof(Fadein), typeof(Renderer)).GetComponent<Fadein>();
-		menu.fader.GetComponent<Renderer>().material.color = new Color(0, 0, 0);
 		p.menuCamera = menu.gameObject;
 		p.cameraTransform = cam;
 		p.cameraCamera = cam.GetComponent<Camera>();
@@ -65,47 +63,38 @@ public static class Program
 		p.dollarSign = Make("dollarSign", cam, -200, 140);
 		for (int i = 0; i < 6; i++) Make("digit", p.dollarSign, 12 * i + 12, 0, typeof(Renderer));
 		p.zombiePen = Enumerable.Range(0, 20).Select(i => Make("pen", null, i * 10, -1000)).ToArray();
-		p.dirtList = new Transform[3];
-		p.dirtAnimList = new Animation[3];
 		p.fastZombieTable = Enumerable.Range(0, 100).Select(l => Math.Min(l * 3, 40)).ToArray();
 		p.slowZombieTable = Enumerable.Range(0, 100).Select(l => l < 2 ? 0 : 20).ToArray();
 		menu.levelSelectDisplay = new Transform[3];
 		menu.CSRenderers = new Renderer[7];
 		menu.CSTransforms = new Transform[7];
-		JsonConvert.PopulateObject("{runSpeed:90,maxHealth:100,pistolTier:1,meleeTier:1,weapon:1,pistolDamage:[25,40,60],shotgunDamage:[30,45,70],automaticDamage:[20,30,45],explosiveDamage:[100,150,250],sustainedDamage:[8,12,20],sustainedRange:[80,110,150],automaticROF:[0.15,0.1,0.06],rightLeftBias:0.7,undergroundZombies:20,minimumUndergroundDistance:60,minSpeed:20,minValue:5,explosionSpeed:15}", p);
-		JsonConvert.PopulateObject("{attackDelay:1,despawnRange:700}", p.zombiePrefab.GetComponent<ZombieScript>());
-		JsonConvert.PopulateObject("{timer:2}", menu);
-		JsonConvert.PopulateObject("{timer:1,fadeType:'in'}", menu.fader);
+		JsonConvert.PopulateObject("{dirtList:[null,null,null],dirtAnimList:[null,null,null],runSpeed:90,maxHealth:100,pistolTier:1,meleeTier:1,weapon:1,pistolDamage:[25,40,60],shotgunDamage:[30,45,70],automaticDamage:[20,30,45],explosiveDamage:[100,150,250],sustainedDamage:[8,12,20],sustainedRange:[80,110,150],automaticROF:[0.15,0.1,0.06],rightLeftBias:0.7,undergroundZombies:20,minimumUndergroundDistance:60,minSpeed:20,minValue:5,explosionSpeed:15}", p);
+		foreach (var f in typeof(Playercontrol).GetFields().Where(f => f.Name.EndsWith("Price"))) f.SetValue(p, char.IsDigit(f.Name[^6]) ? (f.Name[^6] - '0') * 1000 : 300);
+		var z = p.zombiePrefab.GetComponent<ZombieScript>();
+		z.attackDelay = menu.fader.timer = 1;
+		z.despawnRange = 700;
+		menu.timer = 2;
+		menu.fader.fadeType = "in";
 		foreach (var s in UnityEngine.Object.all.ToArray().SelectMany(g => g.components.OfType<MonoBehaviour>()))
 			foreach (var f in s.GetType().GetFields())
-				if (f.GetValue(s) is System.Array a) for (int i = 0; i < a.Length; i++) a.SetValue(a.GetValue(i) ?? Blank(a.GetType().GetElementType(), f.Name + i, s == menu ? menu.transform : cam), i);
+				if (f.GetValue(s) is System.Array a) for (int i = 0; i < a.Length; i++) a.SetValue(a.GetValue(i) ?? Blank(a.GetType().GetElementType(), $"{f.Name}[{i}]", s == menu ? menu.transform : cam), i);
 				else f.SetValue(s, f.GetValue(s) ?? Blank(f.FieldType, f.Name, s == menu ? menu.transform : s == p ? cam : null));
 		p.zombiePrefab.gameObject.active = false;
 		UnityEngine.Object.Send("Awake");
 		p.AIScript.gameObject.active = false;
 	}
 
-	static Transform Find(string name)
-	{
-		var parts = name.Split('[', ']');
-		foreach (var s in new MonoBehaviour[]{menu, player})
-		{
-			var v = s.GetType().GetField(parts[0], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(s);
-			if (v is System.Array a && int.TryParse(parts.ElementAtOrDefault(1), out var i) && i < a.Length) v = a.GetValue(i);
-			if ((v as Component ?? (v as GameObject)?.transform) is Component c) return c.transform;
-		}
-		return null;
-	}
+	static Transform Find(string name) => UnityEngine.Object.all.LastOrDefault(g => g.name == name)?.transform;
 
 	public static string Run(string line)
 	{
 		var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0 || !int.TryParse(words[0], out var frames)) return "type N name name ...";
 		var targets = words.Skip(1).Select(Find).ToArray();
-		if (targets.Contains(null)) return "no such object: " + string.Join(" ", words.Skip(1).Where(w => Find(w) == null));
+		if (targets.Contains(null)) return "no such object: " + words[Array.IndexOf(targets, null) + 1];
 		for (int i = 0; i < frames + Math.Sign(targets.Length); i++)
 		{
-			Input.touches = targets.Where(t => i < frames).Select(t => Camera.main.WorldToScreenPoint(t.position)).Select(v => new Touch { position = new Vector2(v.x, v.y) }).ToArray();
+			Input.touches = targets.Where(t => i < frames).Select(t => Camera.main.WorldToScreenPoint(t.position)).Select(v => new Touch(new Vector2(v.x, v.y))).ToArray();
 			Time.time += Time.deltaTime;
 			UnityEngine.Object.Send("Update");
 		}
@@ -115,7 +104,7 @@ public static class Program
 	public static string Status()
 	{
 		var p = player;
-		return $"{(p.gameActive ? "game" : "menu")} level {(p.gameActive ? p.level : menu.startingLevel)} x {p.transform.position.x:0} health {p.health} lives {p.lives} cash {p.cash} weapon {p.weapon} ammo {p.ammoDisplayed} "
+		return $"{(!p.gameActive ? "menu" : p.exitSequence > 1 ? "store" : "game")} level {(p.gameActive ? p.level : menu.startingLevel)} x {p.transform.position.x:0} health {p.health} lives {p.lives} cash {p.cash} weapon {p.weapon} ammo {p.ammoDisplayed} "
 			+ $"zombies {p.zombieList.Length} indoors {p.indoors} driving {p.driving} survivor {(p.AIScript.gameObject.active ? p.AIScript.health + "" : "none")}";
 	}
 }

@@ -552,7 +552,7 @@ public class Playercontrol : MonoBehaviour
 	
 	public void initializeWeapon()
 	{
-		myRenderer.material.mainTexture = (Texture2D)GetType().GetField(weaponNames[animset = weapon] + "Texture" + get(weaponNames[weapon] + "Tier")).GetValue(this);
+		myRenderer.material.mainTexture = (Texture2D)GetType().GetField(weaponNames[animset = weapon] + "Texture" + current("Tier")).GetValue(this);
 		autofire = weapon == 3 || weapon == 5;
 		laserRoot.gameObject.active = weapon == 5 && sustainedTier == 3;
 		oversizedGunIcon.GetComponent<Renderer>().material.mainTextureOffset = new Vector2(weapon * 0.1f, 0);
@@ -564,6 +564,15 @@ public class Playercontrol : MonoBehaviour
 	{
 		annoyScreen();
 		if (gameActive && once(pressed(pauseText), ref pauseButton)) Time.timeScale = (paused = !paused) ? 0 : 1;
+		if (gameActive && exitSequence == 2 && once(Input.touchCount, ref storeButtonReset))
+		{
+			foreach (var icon in storeIcons) if (pressed(icon) == 1) buyStuff(icon);
+			if (pressed(store) == 1)
+			{
+				generateLevel();
+				restartLevel();
+			}
+		}
 		if (!gameActive || paused || exitSequence == 2) return;
 		rightButton = pressed(rightButtonGraphic);
 		leftButton = pressed(leftButtonGraphic);
@@ -643,7 +652,7 @@ public class Playercontrol : MonoBehaviour
 		health = maxHealth;
 		myTransform.position = levelStart.position;
 		exitSequence = 0;
-		levelClearTextRenderer.enabled = false;
+		levelClearTextRenderer.enabled = store.gameObject.active = false;
 		explosionTimer = 1;
 		wiper.localPosition = new Vector3(0, 0, 0);
 		wiperScript.wipeType = 2;
@@ -693,8 +702,8 @@ public class Playercontrol : MonoBehaviour
 	
 	public void fireBullet()
 	{
-		Int32 tier = get(weaponNames[weapon] + "Tier");
-		tempAmmo = get(weaponNames[weapon] + "Ammo");
+		Int32 tier = current("Tier");
+		tempAmmo = current("Ammo");
 		fireCooldown = weapon == 3 ? automaticROF[tier - 1] : new[]{0, 0.3f, 0.7f, 0, 1, 0.1f}[weapon];
 		(weapon > 1 && tempAmmo <= 0 ? dryFireSound : new[]{null, handgun1Sound, shotgun1Sound, automatic1Sound, handgun2aSound, flamerBurstSound}[weapon]).Play();
 		if (weapon > 1 && tempAmmo-- <= 0) return;
@@ -779,14 +788,14 @@ public class Playercontrol : MonoBehaviour
 	
 	public void ammoDisplay()
 	{
-		ammoDisplayed = get(weaponNames[weapon] + "Ammo");
+		ammoDisplayed = current("Ammo");
 		oversizedGunIcon.GetComponent<Renderer>().material.color = new Color(1, 1, 1, (weaponGreyOut = weapon > 1 && ammoDisplayed == 0) ? 0.5f : 1);
 		showDigits(ammoDisplayed, lastUsedAmmoDigits, ammoText1, ammoText2, ammoText3, ammoText4, ammoText5);
 	}
 	
 	public void weaponSwap(Int32 requestedWeapon)
 	{
-		for (int i = 0; i < 5; i++) if (get(weaponNames[weapon = (requestedWeapon + i - 1) % 5 + 1] + "Tier") > 0 && (weapon == 1 || get(weaponNames[weapon] + "Ammo") > 0)) break;
+		for (int i = 0; i < 5 && (weapon = (requestedWeapon + i - 1) % 5 + 1) > 0; i++) if (current("Tier") > 0 && (weapon == 1 || current("Ammo") > 0)) break;
 		weaponSwapSound.Play();
 		initializeWeapon();
 	}
@@ -814,10 +823,15 @@ public class Playercontrol : MonoBehaviour
 	
 	public void generateStore()
 	{
+		store.gameObject.active = true;
+		updateStore();
 	}
 	
 	public void updateStore()
 	{
+		cashDisplayed = cash;
+		cashDisplay();
+		ammoDisplay();
 	}
 	
 	public void save()
@@ -832,6 +846,15 @@ public class Playercontrol : MonoBehaviour
 
 	public void buyStuff(Transform icon)
 	{
+		Int32 item = System.Array.IndexOf(storeIcons, icon);
+		String name = weaponNames[(item + 1) % 6];
+		Int32 next = get(name + "Tier") + 1;
+		Int32 price = item == 6 ? medicPrice : next > 3 ? cash + 1 : get(name + next + "Price");
+		(price > cash ? errorSound : moneySound).Play();
+		if (price > cash) return;
+		cash -= price;
+		if (item == 6) health = maxHealth; else set(name + "Tier", next);
+		updateStore();
 	}
 
 	public void generateExplosion(Vector3 temp, float tempDistance)
@@ -913,6 +936,9 @@ public class Playercontrol : MonoBehaviour
 	
 	private Int32 get(String field) => (Int32)GetType().GetField(field).GetValue(this);
 	private void set(String field, Int32 value) => GetType().GetField(field).SetValue(this, value);
+	private Int32 current(String field) => get(weaponNames[weapon] + field);
+	
+	private Transform[] storeIcons => new[]{storeAnim1, storeAnim2, storeAnim3, storeAnim4, storeAnim5, storeAnim6, storeAnim7};
 	
 	private Int32 pressed(Transform button) => Enumerable.Range(0, Input.touchCount).Any(i => Vector3.Distance(Camera.main.WorldToScreenPoint(button.position), Input.GetTouch(i).position) < 6) ? 1 : 0;
 	

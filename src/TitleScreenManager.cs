@@ -175,16 +175,12 @@ public class TitleScreenManager : MonoBehaviour
 	
 	public void soundOn()
 	{
-		AudioListener.volume = 1;
-		soundLight.enabled = true;
-		PlayerPrefs.SetInt("sound", 1);
+		sound(1);
 	}
 	
 	public void soundOff()
 	{
-		AudioListener.volume = 0;
-		soundLight.enabled = false;
-		PlayerPrefs.SetInt("sound", 0);
+		sound(0);
 	}
 	
 	public void rightArrowFunction()
@@ -198,6 +194,12 @@ public class TitleScreenManager : MonoBehaviour
 	}
 
 	private bool touched(Component c) => Vector3.Distance(Camera.main.WorldToScreenPoint(c.transform.position), Input.GetTouch(0).position) < 6;
+	
+	private void sound(Int32 on)
+	{
+		PlayerPrefs.SetInt("sound", on);
+		soundLight.enabled = (AudioListener.volume = on) > 0;
+	}
 	
 	private void showOptions()
 	{

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace UnityScript.Lang
 {
-public class Array : List<object> { public Array(System.Collections.IEnumerable items = null) { foreach (var o in items ?? new object[0]) Add(o); } public int length => Count; }
+public class Array : List<object> { public Array(params int[] items) : base(items.Cast<object>()) { } public int length => Count; }
 }
 
 namespace UnityEngine
@@ -74,37 +74,29 @@ public class Transform : Component
 	internal Transform p;
 	public List<Transform> children = new();
 	public Vector3 localPosition, eulerAngles, localScale = new(1, 1);
-	public Transform parent { get => p; set { var w = position; p?.children.Remove(this); (p = value)?.children.Add(this); position = w; } }
+	public Transform parent { get => p; set { p?.children.Remove(this); (p = value)?.children.Add(this); } }
 	public Vector3 position { get => p == null ? localPosition : p.position + localPosition; set => localPosition = p == null ? value : value - p.position; }
 	public Transform GetChild(int i) => children[i];
 	public int childCount => children.Count;
 }
 
-public struct Vector3
+public record struct Vector3(float x, float y, float z = 0)
 {
-	public float x, y;
-	public Vector3(float x, float y, float z = 0) { this.x = x; this.y = y; }
 	public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y);
 	public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1;
 	public static Vector3 operator *(Vector3 a, float f) => new(a.x * f, a.y * f);
-	public static float Distance(Vector3 a, Vector3 b) => MathF.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y));
+	public static float Distance(Vector3 a, Vector3 b) => float.Hypot(a.x - b.x, a.y - b.y);
 	public static implicit operator Vector3(Vector2 v) => new(v.x, v.y);
 }
 
-public struct Vector2 { public float x, y; public Vector2(float x, float y) { this.x = x; this.y = y; } }
+public record struct Vector2(float x, float y);
 public struct Quaternion { public static Quaternion identity; }
-public struct Color { public float r, g, b, a; public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; } }
+public record struct Color(float r, float g, float b, float a = 1);
 public class Texture2D : Object { }
 public class Material : Object { public Texture2D mainTexture; public Vector2 mainTextureOffset; public Color color = new(1, 1, 1); }
 public class Renderer : Behaviour { public Material material = new(); internal override Component Copy(GameObject g) { var r = (Renderer)base.Copy(g); r.material = (Material)material.Clone(); return r; } }
 public class AnimationState { public string name; }
-public class Animation : Behaviour
-{
-	string playing;
-	public AnimationState this[string n] => new() { name = n };
-	public void Play(string n) => playing = n;
-	public void CrossFade(string n) => playing = n;
-}
+public class Animation : Behaviour { public AnimationState this[string n] => new() { name = n }; public void Play(string n) { } public void CrossFade(string n) { } }
 public class AudioSource : Behaviour { public bool isPlaying; public void Play() => isPlaying = true; public void Stop() => isPlaying = false; }
 public class AudioListener : Behaviour { public static float volume = 1; }
 public class GUIText : Behaviour { public string text; }
@@ -114,13 +106,12 @@ public class Camera : Behaviour
 	public Vector3 WorldToScreenPoint(Vector3 p) => p - transform.position + new Vector3(Screen.width / 2, Screen.height / 2);
 }
 public static class Time { public static float time, timeScale = 1; public static float deltaTime => timeScale / 30; }
-public struct Touch { public Vector2 position; }
+public record struct Touch(Vector2 position);
 public static class Input { public static Touch[] touches; public static int touchCount => touches.Length; public static Touch GetTouch(int i) => touches[i]; }
 public static class Random
 {
-	static System.Random random = new();
-	public static int Range(int min, int max) => random.Next(min, max);
-	public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
+	public static int Range(int min, int max) => System.Random.Shared.Next(min, max);
+	public static float Range(float min, float max) => min + System.Random.Shared.NextSingle() * (max - min);
 }
 public static class PlayerPrefs
 {

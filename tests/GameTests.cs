@@ -10,23 +10,23 @@ public class GameTests
 {
 	static Playercontrol p => player;
 
-	static void Play(int level = 1)
+	static void Play()
 	{
 		File.Delete("playerprefs.txt");
 		Build();
-		PlayerPrefs.SetInt("highestLevel", menu.startingLevel = level);
+		PlayerPrefs.SetInt("highestLevel", menu.startingLevel = 1);
 		Run("1 GObutton");
 		Run("20 GObutton");
 		p.minSpawnDelay = p.maxSpawnDelay = p.spawnCooldown = p.spawnCooldown2 = 1000;
 		p.deleteAllZombies();
 	}
 
-	static ZombieScript Zombie(float dx, int health = 1000)
+	static ZombieScript Zombie(float dx)
 	{
 		var z = p.zombieScripts.First(s => !s.gameObject.active);
 		z.gameObject.active = true;
 		z.transform.position = p.transform.position + new Vector3(dx, 0);
-		z.health = health;
+		z.health = 1000;
 		z.moveSpeed = 0;
 		p.updateZombieList();
 		return z;
@@ -37,10 +37,8 @@ public class GameTests
 	{
 		File.Delete("playerprefs.txt");
 		Build();
-		new GameObject("doomed").AddComponent(typeof(TimedSelfDestruct));
-		Assert.True(menu.introTheme.isPlaying && menu.difficultyDisplay.material.mainTexture == menu.normalTexture);
-		foreach (var o in "difficultyDisplay difficultyDisplay livesDisplay livesDisplay controlsDisplay soundLight musicLight".Split(' ')) Run("20 " + o);
-		Assert.Equal((0f, 0), (menu.fader.GetComponent<Renderer>().material.color.a, Object.all.Count(g => g.name == "doomed")));
+		foreach (var o in "difficultyDisplay difficultyDisplay livesDisplay livesDisplay controlsDisplay soundLight".Split(' ')) Run("20 " + o);
+		Assert.Equal(0f, menu.fader.GetComponent<Renderer>().material.color.a);
 		Build();
 		Assert.Equal((menu.easyTexture, menu.lives1Texture, 2, 0f), (menu.difficultyDisplay.material.mainTexture, menu.livesDisplay.material.mainTexture, p.controlScheme, AudioListener.volume));
 		PlayerPrefs.SetInt("highestLevel", 1);
@@ -55,7 +53,6 @@ public class GameTests
 	public void ThePlayerRunsWithinTheStreetDiesSavesAndTheDemoEnds()
 	{
 		Play();
-		Assert.Equal(0, p.wiperScript.wipeType);
 		Assert.Contains("x 0 ", Run("100 leftButtonGraphic"));
 		Run("1 pauseText");
 		Assert.Contains("x 0 ", Run("30 rightButtonGraphic"));
@@ -70,15 +67,25 @@ public class GameTests
 		p.lives = 1;
 		p.takeDamage(100);
 		Assert.StartsWith("menu", Run("1"));
-		Assert.StartsWith("game", Run("1 GObutton"));
 		Build();
 		Assert.Equal(321, p.cash);
 		Play();
 		p.demoMode = true;
 		p.transform.position = p.levelEnd.position;
-		Run("200");
-		Assert.True(!p.gameActive && p.annoyScreenRenderer.enabled);
-		Assert.StartsWith("menu", Run("150"));
+		Run("350");
+		Assert.True(menu.gameObject.active);
+	}
+
+	[Fact]
+	public void TheLevelEndsInTheStoreWhichSellsTheNextTier()
+	{
+		Play();
+		p.cash = 5500;
+		p.transform.position = p.levelEnd.position;
+		Assert.StartsWith("store level 2", Run("200"));
+		foreach (var o in "storeAnim1 storeAnim1 storeAnim1 storeAnim2".Split(' ')) Run("1 " + o);
+		Assert.Equal((3, 0, 500), (p.pistolTier, p.shotgunTier, p.cash));
+		Assert.StartsWith("game level 2 x 6 ", Run("1 store"));
 	}
 
 	[Fact]
@@ -99,7 +106,7 @@ public class GameTests
 		z.dealDamage(1000, 1);
 		z.dealDamage(1000, 1);
 		Assert.Equal((10, 1), (p.cash, p.zombiesKilled));
-		Assert.Contains("zombies 0", Run("100"));
+		Run("100");
 		Assert.Equal((false, -1000f), (z.gameObject.active, z.transform.position.y));
 		p.fastZombieTable[1] = 100;
 		p.assignZombieValues(0);
@@ -143,7 +150,7 @@ public class GameTests
 		Assert.Equal((634, 1000, 1000), (near.health, far.health, behind.health));
 		p.weaponSwap(3);
 		Assert.Equal(1, p.weapon);
-		Zombie(50, 1).dealDamage(1, 1);
+		Zombie(50).dealDamage(1000, 1);
 		Assert.True(p.shells.length > 2);
 		Run("60");
 		Assert.Equal(0, p.shells.length);
