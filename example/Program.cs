@@ -71,10 +71,11 @@ public static class Program
 		JsonConvert.PopulateObject("{dirtList:[null,null,null],dirtAnimList:[null,null,null],runSpeed:90,maxHealth:100,pistolTier:1,meleeTier:1,weapon:1,pistolDamage:[25,40,60],shotgunDamage:[30,45,70],automaticDamage:[20,30,45],explosiveDamage:[100,150,250],sustainedDamage:[8,12,20],sustainedRange:[80,110,150],automaticROF:[0.15,0.1,0.06],rightLeftBias:0.7,undergroundZombies:20,minimumUndergroundDistance:60,minSpeed:20,minValue:5,explosionSpeed:15}", p);
 		foreach (var f in typeof(Playercontrol).GetFields().Where(f => f.Name.EndsWith("Price"))) f.SetValue(p, char.IsDigit(f.Name[^6]) ? (f.Name[^6] - '0') * 1000 : 300);
 		var z = p.zombiePrefab.GetComponent<ZombieScript>();
-		z.attackDelay = menu.fader.timer = 1;
+		z.attackDelay = 1;
 		z.despawnRange = 700;
 		menu.timer = 2;
 		menu.fader.fadeType = "in";
+		menu.fader.timer = 1;
 		foreach (var s in UnityEngine.Object.all.ToArray().SelectMany(g => g.components.OfType<MonoBehaviour>()))
 			foreach (var f in s.GetType().GetFields())
 				if (f.GetValue(s) is System.Array a) for (int i = 0; i < a.Length; i++) a.SetValue(a.GetValue(i) ?? Blank(a.GetType().GetElementType(), $"{f.Name}[{i}]", s == menu ? menu.transform : cam), i);

@@ -795,7 +795,7 @@ public class Playercontrol : MonoBehaviour
 	
 	public void weaponSwap(Int32 requestedWeapon)
 	{
-		for (int i = 0; i < 5 && (weapon = (requestedWeapon + i - 1) % 5 + 1) > 0; i++) if (current("Tier") > 0 && (weapon == 1 || current("Ammo") > 0)) break;
+		for (int i = 0; i < 5; i++) if (get(weaponNames[weapon = (requestedWeapon + i - 1) % 5 + 1] + "Tier") > 0 && (weapon == 1 || current("Ammo") > 0)) break;
 		weaponSwapSound.Play();
 		initializeWeapon();
 	}
