@@ -97,7 +97,7 @@ public class Material : Object { public Texture2D mainTexture; public Vector2 ma
 public class Renderer : Behaviour { public Material material = new(); internal override Component Copy(GameObject g) { var r = (Renderer)base.Copy(g); r.material = (Material)material.Clone(); return r; } }
 public class AnimationState { public string name; }
 public class Animation : Behaviour { public AnimationState this[string n] => new() { name = n }; public void Play(string n) { } public void CrossFade(string n) { } }
-public class AudioSource : Behaviour { public bool isPlaying; public void Play() => isPlaying = true; public void Stop() => isPlaying = false; }
+public class AudioSource : Behaviour { public void Play() { } public void Stop() { } }
 public class AudioListener : Behaviour { public static float volume = 1; }
 public class GUIText : Behaviour { public string text; }
 public class Camera : Behaviour
