@@ -6,6 +6,6 @@ public class TutorialBalloon : MonoBehaviour
 {
 	public void Update()
 	{
-		transform.localPosition += new Vector3(0, (float)Math.Sin(Time.time * 4) * 0.5f, 0);
+		transform.localPosition += new Vector3(0, (float)Math.Cos(Time.time * 4) * 2 * Time.deltaTime, 0);
 	}
 }
