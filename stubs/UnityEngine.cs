@@ -52,7 +52,7 @@ public class GameObject : Object
 		g.components = components.Select(c => c.Copy(g)).ToList();
 		g.transform = g.GetComponent<Transform>();
 		g.transform.children = new();
-		(g.transform.p = parent)?.children.Add(g.transform);
+		g.transform.parent = parent;
 		foreach (var t in transform.children) t.gameObject.Copy(g.transform);
 		return g;
 	}
@@ -71,11 +71,10 @@ public class MonoBehaviour : Behaviour { }
 
 public class Transform : Component
 {
-	internal Transform p;
 	public List<Transform> children = new();
 	public Vector3 localPosition, eulerAngles, localScale = new(1, 1);
-	public Transform parent { get => p; set { p?.children.Remove(this); (p = value)?.children.Add(this); } }
-	public Vector3 position { get => p == null ? localPosition : p.position + localPosition; set => localPosition = p == null ? value : value - p.position; }
+	public Transform parent { get; set { field?.children.Remove(this); (field = value)?.children.Add(this); } }
+	public Vector3 position { get => parent == null ? localPosition : parent.position + localPosition; set => localPosition = parent == null ? value : value - parent.position; }
 	public Transform GetChild(int i) => children[i];
 	public int childCount => children.Count;
 }
