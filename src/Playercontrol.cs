@@ -857,12 +857,12 @@ public class Playercontrol : MonoBehaviour
 		updateStore();
 	}
 
-	public void generateExplosion(Vector3 temp, float tempDistance)
+	public void generateExplosion(Vector3 position, float radius)
 	{
-		explosion.position = whiteFlash.position = temp;
+		explosion.position = whiteFlash.position = position;
 		explosionTimer = 0;
 		explosionSound.Play();
-		foreach (var z in zombieList) if (Vector3.Distance(z.transform.position, temp) < tempDistance) z.GetComponent<ZombieScript>().dealDamage(damage, 3);
+		foreach (var z in zombieList) if (Vector3.Distance(z.transform.position, position) < radius) z.GetComponent<ZombieScript>().dealDamage(damage, 3);
 	}
 	
 	public void mainMenuScores()
