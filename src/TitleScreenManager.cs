@@ -158,12 +158,12 @@ public class TitleScreenManager : MonoBehaviour
 	
 	public void initializeSave()
 	{
-		if (!PlayerPrefs.HasKey("version")) foreach (var pref in new[]{("difficulty", 1), ("lives", 3), ("sound", 1), ("version", 1)}) PlayerPrefs.SetInt(pref.Item1, pref.Item2);
+		if (!PlayerPrefs.HasKey("version")) foreach (var (key, value) in new[]{("difficulty", 1), ("lives", 3), ("sound", 1), ("version", 1)}) PlayerPrefs.SetInt(key, value);
 	}
 	
 	public void checkVersion()
 	{
-		if (PlayerPrefs.GetInt("version") < 2) foreach (var pref in new[]{("controls", 1), ("music", 1), ("version", 2)}) PlayerPrefs.SetInt(pref.Item1, pref.Item2);
+		if (PlayerPrefs.GetInt("version") < 2) foreach (var (key, value) in new[]{("controls", 1), ("music", 1), ("version", 2)}) PlayerPrefs.SetInt(key, value);
 	}
 	
 	public void updateControls()
