@@ -6,6 +6,6 @@ public class TutorialBalloon : MonoBehaviour
 {
 	public void Update()
 	{
-		transform.localPosition += new Vector3(0, (float)Math.Cos(Time.time * 4) * 2 * Time.deltaTime, 0);
+		transform.localPosition += new Vector3(0, MathF.Cos(Time.time * 4) * 2 * Time.deltaTime, 0);
 	}
 }
